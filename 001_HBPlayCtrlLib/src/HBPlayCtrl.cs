@@ -118,6 +118,32 @@ namespace HBPlayCtrlLib
         public virtual extern void SetDisplayScale([In] int nType);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x38)]
         public virtual extern void RegisterDrawDCFun([In, MarshalAs(UnmanagedType.Interface)] IDrawCB pDrawCB);
+        public virtual extern event _IPBAVEvents_LButtonDownEventHandler LButtonDown;
+        public virtual extern event _IPBAVEvents_RButtonDownEventHandler RButtonDown;
+        public virtual extern event _IPBAVEvents_IndexEndEventHandler IndexEnd;
+        public virtual extern event _IPBAVEvents_FileEndEventHandler FileEnd;
+    }
+
+    /// <summary>
+    /// Coclass interface: declaring a variable of this type and calling new on it creates
+    /// PBAVClass, whose members come from IPBAV and the .NET event interface.
+    /// </summary>
+    [ComImport, Guid("9476973B-EDB9-4D84-A1F4-8C06925210CD"), CoClass(typeof(PBAVClass))]
+    public interface PBAV : IPBAV, _IPBAVEvents_Event
+    {
+    }
+
+    /// <summary>
+    /// The control's events as .NET events; the runtime serves them through the event provider,
+    /// which advises one sink helper on _IPBAVEvents for each handler.
+    /// </summary>
+    [ComVisible(false), ComEventInterface(typeof(_IPBAVEvents), typeof(_IPBAVEvents_EventProvider))]
+    public interface _IPBAVEvents_Event
+    {
+        event _IPBAVEvents_LButtonDownEventHandler LButtonDown;
+        event _IPBAVEvents_RButtonDownEventHandler RButtonDown;
+        event _IPBAVEvents_IndexEndEventHandler IndexEnd;
+        event _IPBAVEvents_FileEndEventHandler FileEnd;
     }
 
     /// <summary>

@@ -369,6 +369,30 @@ namespace HBPlayCtrlLib
             }
         }
 
+        event _IPBAVEvents_LButtonDownEventHandler _IPBAVEvents_Event.LButtonDown
+        {
+            add { this.add_LButtonDown(value); }
+            remove { this.remove_LButtonDown(value); }
+        }
+
+        event _IPBAVEvents_RButtonDownEventHandler _IPBAVEvents_Event.RButtonDown
+        {
+            add { this.add_RButtonDown(value); }
+            remove { this.remove_RButtonDown(value); }
+        }
+
+        event _IPBAVEvents_IndexEndEventHandler _IPBAVEvents_Event.IndexEnd
+        {
+            add { this.add_IndexEnd(value); }
+            remove { this.remove_IndexEnd(value); }
+        }
+
+        event _IPBAVEvents_FileEndEventHandler _IPBAVEvents_Event.FileEnd
+        {
+            add { this.add_FileEnd(value); }
+            remove { this.remove_FileEnd(value); }
+        }
+
         public void Dispose()
         {
             // Dispose invokes Object.Finalize through reflection, which for this type runs only

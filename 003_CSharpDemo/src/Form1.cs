@@ -147,7 +147,7 @@ namespace CSharpDemo
             // Polls only while a file is open and playing; Stop leaves this set.
             if (m_bStart)
             {
-                axPBAV1.GetPlayPos(ref pos);
+                axPBAV1.GetPlayPos(out pos);
                 // Scales the reported position to a percent, e.g. 0.375 becomes 37.5, which the
                 // cast truncates to 37.
                 pos *= 100;
