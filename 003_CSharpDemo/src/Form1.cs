@@ -23,6 +23,8 @@ namespace CSharpDemo
             m_timer = new System.Timers.Timer(100);  
             m_timer.Elapsed += new ElapsedEventHandler(TimeOut); 
             m_timer.AutoReset = true; 
+            // TimeOut sets the progress bar, so it runs on the window's thread.
+            m_timer.SynchronizingObject = this;
             m_timer.Enabled = true; 
         }
 

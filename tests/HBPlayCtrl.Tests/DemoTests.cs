@@ -42,13 +42,17 @@ namespace HBPlayCtrl.Tests
                 ProgressBar bar = (ProgressBar) form.Controls["progressBar1"];
                 bool ended = false;
                 int most = 0;
+                bool elsewhere = false;
                 player.FileEnd += (sender, e) => ended = true;
+                // The bar is a window of the UI thread: the polling timer must not set it from another.
+                bar.Invalidated += (sender, e) => elsewhere |= form.InvokeRequired;
 
                 Demo.Call(form, "OpenFile", Demo.File(25));
                 Assert.True(Demo.Polling(form));
                 Assert.True(Demo.Pump(() => { most = Math.Max(most, bar.Value); return ended; }));
 
                 Assert.InRange(most, 1, 99);
+                Assert.False(elsewhere);
                 Assert.Equal(0, bar.Value);
                 Assert.False(Demo.Polling(form));
                 player.GetFileTotalFrames(out int frames);
