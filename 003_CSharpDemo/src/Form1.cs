@@ -73,6 +73,7 @@ namespace CSharpDemo
                 string file = openFileDialog.FileName;
                 OpenFile(file);
             }
+            openFileDialog.Dispose();
         }
 
         private void Close_Click(object sender, EventArgs e)
