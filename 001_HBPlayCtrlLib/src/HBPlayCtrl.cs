@@ -6,12 +6,12 @@ namespace HBPlayCtrlLib
 
     /// <summary>
     /// COM coclass wrapper: the runtime routes every extern member to the native object by DispId,
-    /// so the numbers must match the type library exactly. ClassInterface 0 means no class
-    /// interface is generated; callers reach members only through IPBAV, PBAV and the event
+    /// so the numbers must match the type library exactly. ClassInterfaceType.None means no
+    /// class interface is generated; callers reach members only through IPBAV, PBAV and the event
     /// interface. The source string lists one event interface and must keep its double null
     /// terminator.
     /// </summary>
-    [ComImport, TypeLibType((short) 34), Guid("0529B2D2-F06F-4A1A-BE15-48E80D03CA71"), ComSourceInterfaces("HBPlayCtrlLib._IPBAVEvents\0\0"), ClassInterface((short) 0)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl), Guid("0529B2D2-F06F-4A1A-BE15-48E80D03CA71"), ComSourceInterfaces("HBPlayCtrlLib._IPBAVEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class PBAVClass : IPBAV, PBAV, _IPBAVEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
@@ -147,10 +147,10 @@ namespace HBPlayCtrlLib
     }
 
     /// <summary>
-    /// InterfaceType 2 makes this a dispatch-only source interface, so the native control raises
-    /// these events through IDispatch::Invoke by DispId rather than by vtable slot.
+    /// InterfaceIsIDispatch makes this a dispatch-only source interface, so the native control
+    /// raises these events through IDispatch::Invoke by DispId rather than by vtable slot.
     /// </summary>
-    [ComImport, Guid("6FA5BC01-66A5-4B4C-8FFF-3B496DF7ACBA"), TypeLibType((short) 0x1000), InterfaceType((short) 2)]
+    [ComImport, Guid("6FA5BC01-66A5-4B4C-8FFF-3B496DF7ACBA"), TypeLibType(TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IPBAVEvents
     {
         /// <summary>

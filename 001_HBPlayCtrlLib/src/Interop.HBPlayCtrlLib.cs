@@ -408,14 +408,14 @@ namespace HBPlayCtrlLib
     /// Decoding callback the caller implements; it is passed to SetDecCallBackEx together with a
     /// context value that comes back in each DecNotify.
     /// </summary>
-    [ComImport, Guid("AEC61839-1D27-41E8-9881-2B517B7D8A06"), InterfaceType((short) 1)]
+    [ComImport, Guid("AEC61839-1D27-41E8-9881-2B517B7D8A06"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDecCB
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void DecNotify([In, MarshalAs(UnmanagedType.Struct)] ref object varData, [In] int nSize, [In, MarshalAs(UnmanagedType.Struct)] object context);
     }
 
-    [ComImport, Guid("212FBE47-F20E-4CDD-93C2-5CBAD8AE9237"), InterfaceType((short) 1)]
+    [ComImport, Guid("212FBE47-F20E-4CDD-93C2-5CBAD8AE9237"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDrawCB
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -426,7 +426,7 @@ namespace HBPlayCtrlLib
     /// Dispatch interface of the playback control; the DispId values must stay as declared because
     /// calls are bound by those ids.
     /// </summary>
-    [ComImport, Guid("9476973B-EDB9-4D84-A1F4-8C06925210CD"), TypeLibType((short) 0x10c0)]
+    [ComImport, Guid("9476973B-EDB9-4D84-A1F4-8C06925210CD"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual)]
     public interface IPBAV
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -551,7 +551,7 @@ namespace HBPlayCtrlLib
     /// Parse callback handed to SetParseCallBackEx; the context given there is passed back with
     /// each frame notification.
     /// </summary>
-    [ComImport, InterfaceType((short) 1), Guid("C31D1A19-F9CE-4E48-9A85-31401CABA314")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIUnknown), Guid("C31D1A19-F9CE-4E48-9A85-31401CABA314")]
     public interface IParseCB
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
