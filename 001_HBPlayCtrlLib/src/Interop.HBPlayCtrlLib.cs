@@ -24,21 +24,21 @@ namespace HBPlayCtrlLib
         /// </summary>
         public int m_dwCookie;
 
-        public void LButtonDown(int a, int b)
+        public void LButtonDown(int x, int y)
         {
             // A helper serves one event only, so the other three callbacks arrive with a null
             // delegate and are skipped.
             if (this.m_LButtonDownDelegate != null)
             {
-                this.m_LButtonDownDelegate(a, b);
+                this.m_LButtonDownDelegate(x, y);
             }
         }
 
-        public void RButtonDown(int a, int b)
+        public void RButtonDown(int x, int y)
         {
             if (this.m_RButtonDownDelegate != null)
             {
-                this.m_RButtonDownDelegate(a, b);
+                this.m_RButtonDownDelegate(x, y);
             }
         }
 
@@ -85,14 +85,12 @@ namespace HBPlayCtrlLib
         private void Init()
         {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint ppCP = null;
-            Guid riid = new Guid(new byte[] { 
-                1, 0xbc, 0xa5, 0x6f, 0xa5, 0x66, 0x4c, 0x4b, 0x8f, 0xff, 0x3b, 0x49, 0x6d, 0xf7, 0xac, 0xba
-             });
-            // The interface id built above selects the event interface's connection point on the
+            Guid riid = typeof(_IPBAVEvents).GUID;
+            // The id of _IPBAVEvents selects the event interface's connection point on the
             // control; if the container does not expose it, FindConnectionPoint fails and the
             // subscription throws.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out ppCP);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) ppCP;
+            this.m_ConnectionPoint = ppCP;
             // The list is recreated on each Init, which only runs when the connection point is
             // null, so it never replaces a list that still holds active helpers.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -111,18 +109,18 @@ namespace HBPlayCtrlLib
                 {
                     this.Init();
                 }
-                _IPBAVEvents_SinkHelper obj2 = new _IPBAVEvents_SinkHelper();
+                _IPBAVEvents_SinkHelper helper = new _IPBAVEvents_SinkHelper();
                 int pdwCookie = 0;
                 // Each subscription gets its own sink helper and its own Advise cookie; a failing
                 // Advise throws before the helper is stored, so the list never holds a helper
                 // without a cookie.
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
                 // Only the one delegate field for this event is set; the helper's other callbacks
                 // stay null, so when the control raises a different event through this sink the
                 // helper ignores it.
-                obj2.m_LButtonDownDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                helper.m_LButtonDownDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -139,12 +137,12 @@ namespace HBPlayCtrlLib
                 {
                     this.Init();
                 }
-                _IPBAVEvents_SinkHelper obj2 = new _IPBAVEvents_SinkHelper();
+                _IPBAVEvents_SinkHelper helper = new _IPBAVEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_RButtonDownDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_RButtonDownDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -161,12 +159,12 @@ namespace HBPlayCtrlLib
                 {
                     this.Init();
                 }
-                _IPBAVEvents_SinkHelper obj2 = new _IPBAVEvents_SinkHelper();
+                _IPBAVEvents_SinkHelper helper = new _IPBAVEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_IndexEndDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_IndexEndDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -183,12 +181,12 @@ namespace HBPlayCtrlLib
                 {
                     this.Init();
                 }
-                _IPBAVEvents_SinkHelper obj2 = new _IPBAVEvents_SinkHelper();
+                _IPBAVEvents_SinkHelper helper = new _IPBAVEvents_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(obj2, out pdwCookie);
-                obj2.m_dwCookie = pdwCookie;
-                obj2.m_FileEndDelegate = value;
-                this.m_aEventSinkHelpers.Add(obj2);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_FileEndDelegate = value;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
