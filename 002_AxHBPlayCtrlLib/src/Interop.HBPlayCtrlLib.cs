@@ -308,8 +308,7 @@ namespace AxHBPlayCtrlLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetStreamOpenMode", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int rc = this.ocx.GetStreamOpenMode();
-            return rc;
+            return this.ocx.GetStreamOpenMode();
         }
         
         public virtual void SetStreamOpenMode(int nMode) {
@@ -417,8 +416,7 @@ namespace AxHBPlayCtrlLib {
             if ((this.ocx == null)) {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetVolume", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int rc = this.ocx.GetVolume();
-            return rc;
+            return this.ocx.GetVolume();
         }
         
         public virtual void SetVolume(int nVolume) {

@@ -146,7 +146,7 @@ namespace CSharpDemo
 
         public void TimeOut(object source, ElapsedEventArgs e)
         {
-            float pos = new float();
+            float pos;
             // Polls only while a file is open and playing; Stop leaves this set.
             if (m_bStart)
             {
